@@ -1,0 +1,29 @@
+using System;
+using System.Net.Sockets;
+using System.ServiceModel;
+using WCFServiceTest;
+using System.ServiceModel.Description;
+
+namespace ConsoleApplication2
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            long a = new ClientIdService().GetIdByWCF();
+            Console.WriteLine(a);
+            Console.Read();
+
+
+        }
+    }
+
+    public class ClientIdService : ClientBase<IIdGenContract>, IIdGenContract
+    {
+        public long GetIdByWCF()
+        {
+            return base.Channel.GetIdByWCF();
+        }
+    }
+
+}
