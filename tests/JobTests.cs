@@ -53,5 +53,14 @@ namespace Tests
             IdGenerateHelper.IdGenerator.GetId();
             AppDomain.CurrentDomain.SetData("id", IdGenerateHelper.IdGenerator.GetId());
         }
+
+        [Fact]
+        public void ClientGetsIncreasingIdsFromHostedService()
+        {
+            WCFServiceTest.HostServiceManager.Add(WCFServiceTest.IdGenService.Instance, typeof(WCFServiceTest.IdGenService));
+            long first = new ConsoleApplication2.ClientIdService().GetIdByWCF();
+            long second = new ConsoleApplication2.ClientIdService().GetIdByWCF();
+            Assert.True(second > first);
+        }
     }
 }
