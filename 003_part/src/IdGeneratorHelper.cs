@@ -30,9 +30,8 @@ namespace IdGenerateHelper
             lock (obj)
             {
                 current++;
-                long result = current;
 
-                if (result > long.Parse(DateTime.Now.ToString(format)))
+                if (current > long.Parse(DateTime.Now.ToString(format)))
                 {
                     XDocument xDocument = XDocument.Load(idXml);
 

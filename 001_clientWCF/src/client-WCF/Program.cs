@@ -10,8 +10,7 @@ namespace ConsoleApplication2
     {
         static void Main(string[] args)
         {
-            long a = new ClientIdService().GetIdByWCF();
-            Console.WriteLine(a);
+            Console.WriteLine(new ClientIdService().GetIdByWCF());
             Console.Read();
 
 
