@@ -7,7 +7,7 @@ namespace IdGenerateHelper
     {
         private static string idXml = "id.xml";
         private static long current = 0;
-        private static object obj = new object();
+        private static object syncRoot = new object();
         private static string format = "yyMMddHHmmssfff";
         static IdGenerator()
         {
@@ -27,7 +27,7 @@ namespace IdGenerateHelper
 
         public static long GetId()
         {
-            lock (obj)
+            lock (syncRoot)
             {
                 current++;
 

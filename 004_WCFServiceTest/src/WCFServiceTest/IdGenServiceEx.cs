@@ -9,11 +9,11 @@ namespace WCFServiceTest
         static Dictionary<string, System.ServiceModel.ServiceHost> services = new Dictionary<string, System.ServiceModel.ServiceHost>();
         public static void Add(object SingletonInstance, Type type)
         {
-            System.ServiceModel.ServiceHost ServiceHost1 = new System.ServiceModel.ServiceHost(SingletonInstance, new Uri[] { });
-            ServiceHost1.Open();
-            Console.WriteLine(ServiceHost1.Description.Endpoints[0].ListenUri);
+            System.ServiceModel.ServiceHost serviceHost = new System.ServiceModel.ServiceHost(SingletonInstance, new Uri[] { });
+            serviceHost.Open();
+            Console.WriteLine(serviceHost.Description.Endpoints[0].ListenUri);
             Console.WriteLine(type.Name + " Opened");
-            services.Add(type.Name, ServiceHost1);
+            services.Add(type.Name, serviceHost);
         }
     }
 
